@@ -17,6 +17,19 @@ namespace Microsoft.Phone.Tasks
         Music
     }
 
+    [Flags]
+    public enum MediaPlaybackControls
+    {
+        None = 0,
+        Pause = 1,
+        Stop = 2,
+        Seek = 4,
+        FastForward = 8,
+        Rewind = 16,
+        Skip = 32,
+        All = Pause | Stop | Seek | FastForward | Rewind | Skip
+    }
+
     public class TaskEventArgs : EventArgs
     {
         public TaskResult TaskResult { get; internal set; }
@@ -117,6 +130,42 @@ namespace Microsoft.Phone.Tasks
         public MarketplaceContentType ContentType { get; set; }
 
         public string SearchTerms { get; set; }
+
+        public void Show() => Emulator.Show(this, false);
+    }
+
+    public sealed class EmailComposeTask
+    {
+        public string To { get; set; }
+
+        public string Subject { get; set; }
+
+        public string Body { get; set; }
+
+        public void Show() => Emulator.Show(this, false);
+    }
+
+    public sealed class MarketplaceDetailTask
+    {
+        public string ContentIdentifier { get; set; }
+
+        public MarketplaceContentType ContentType { get; set; }
+
+        public void Show() => Emulator.Show(this, false);
+    }
+
+    public sealed class MediaPlayerLauncher
+    {
+        public Uri Media { get; set; }
+
+        public MediaPlaybackControls Controls { get; set; }
+
+        public void Show() => Emulator.Show(this, false);
+    }
+
+    public sealed class SearchTask
+    {
+        public string SearchQuery { get; set; }
 
         public void Show() => Emulator.Show(this, false);
     }
