@@ -37,4 +37,48 @@ public class ServicesDemoTests
         Assert.Contains($"[{button}]\n", screen);
         Assert.Contains($"\n{launched}\n", screen);
     }
+
+    [Theory]
+    [InlineData("PhoneNumberChooserTask", "Choose Phone Number", "5551234", "Selected phone # is: 5551234")]
+    [InlineData("EmailAddressChooserTask", "Choose Email Address", "someone@mail.example", "Selected email is: someone@mail.example")]
+    [InlineData("SavePhoneNumberTask", "Save Phone Number", "yes", "Phone number saved.")]
+    [InlineData("SaveEmailAddressTask", "Save Email Address", "yes", "Email was saved.")]
+    public void EachChooserShowsWhatComesBack(string task, string button, string answer, string message)
+    {
+        var (code, screen) = Phone.Run(new Services_Demo.App(), task, button, answer);
+
+        Assert.Equal(0, code);
+        Assert.Contains($"\nMessageBox: {message}\n", screen);
+    }
+
+    [Theory]
+    [InlineData("CameraCaptureTask", "Take Photo")]
+    [InlineData("PhotoChooserTask", "Choose Photo")]
+    public void EachPhotoPageShowsThePhotoAndDropsItOnCancel(string task, string button)
+    {
+        var photo = Path.GetTempFileName();
+        File.WriteAllBytes(photo, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8BQDwAEhQGAhKmMIQAAAABJRU5ErkJggg=="));
+        var (code, screen) = Phone.Run(new Services_Demo.App(), task, button, photo, button, "");
+        File.Delete(photo);
+
+        var screens = screen.Split("--- ");
+        Assert.Equal(0, code);
+        Assert.Contains($"[{button}]\n(image of 70 bytes)\n", screens[^2]);
+        Assert.EndsWith($"[{button}]\n", screens[^1]);
+    }
+
+    [Theory]
+    [InlineData("CameraCaptureTask", "Take Photo")]
+    [InlineData("PhotoChooserTask", "Choose Photo")]
+    [InlineData("SaveEmailAddressTask", "Save Email Address")]
+    [InlineData("EmailAddressChooserTask", "Choose Email Address")]
+    [InlineData("SavePhoneNumberTask", "Save Phone Number")]
+    [InlineData("PhoneNumberChooserTask", "Choose Phone Number")]
+    public void EachChooserCancelledShowsTheCancelResult(string task, string button)
+    {
+        var (code, screen) = Phone.Run(new Services_Demo.App(), task, button, "");
+
+        Assert.Equal(0, code);
+        Assert.EndsWith($"\nMessageBox: Task returned with Cancel result.\n--- /{task}Page.xaml ---\nSERVICES DEMO\n[{button}]\n", screen);
+    }
 }

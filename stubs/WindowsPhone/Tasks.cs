@@ -45,6 +45,11 @@ namespace Microsoft.Phone.Tasks
         public string PhoneNumber { get; internal set; }
     }
 
+    public class EmailResult : TaskEventArgs
+    {
+        public string Email { get; internal set; }
+    }
+
     public abstract class ChooserBase<TTaskEventArgs> where TTaskEventArgs : TaskEventArgs, new()
     {
         public event EventHandler<TTaskEventArgs> Completed;
@@ -74,6 +79,11 @@ namespace Microsoft.Phone.Tasks
     public sealed class PhoneNumberChooserTask : ChooserBase<PhoneNumberResult>
     {
         internal override PhoneNumberResult Answer(string answer) => new PhoneNumberResult { PhoneNumber = answer };
+    }
+
+    public sealed class EmailAddressChooserTask : ChooserBase<EmailResult>
+    {
+        internal override EmailResult Answer(string answer) => new EmailResult { Email = answer };
     }
 
     public sealed class SaveEmailAddressTask : ChooserBase<TaskEventArgs>
