@@ -1,4 +1,6 @@
 using System.Net;
+using System.Net.Sockets;
+using System.Text.RegularExpressions;
 using Xunit;
 
 public class RestSampleTests
@@ -31,6 +33,19 @@ public class RestSampleTests
         var screen = await Tap("XML", "Monroe St|Springfield|IL|0|200|40.000000|-90.000000|41.000000|-88.000000\n");
 
         Assert.EndsWith($"[JSON]\n{Uri}\n", screen);
+    }
+
+    [Fact]
+    public void ShowsTheErrorWhereTheServiceCannotBeReached()
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        WebRequest.DefaultWebProxy = new WebProxy("http://" + listener.LocalEndpoint);
+        listener.Stop();
+        var (code, screen) = Phone.Run(new RestSample.App(), "XML");
+
+        Assert.Equal(0, code);
+        Assert.Matches($@"\[JSON\]\n{Regex.Escape(Uri)}\n.*\(127\.0\.0\.1:\d+\)\n$", screen);
     }
 
     // Taps the button in RestSample with the geocoder serving the data, and returns the screen.

@@ -40,8 +40,12 @@ namespace RestSample
         // This is an async callback that is executed when the REST API returns a results
         private void m_WebClient_DownloadStringCompleted(object sender, DownloadStringCompletedEventArgs e)
         {
-            // If the request failed or was cancelled, reading e.Result throws, and nothing here
-            // catches that exception.
+            // If the request failed, reading e.Result would throw, so show the error instead.
+            if (e.Error != null)
+            {
+                textBlockResults.Text = e.Error.Message;
+                return;
+            }
             if (m_bUsingJsonFormat == false)
             {
                 // Parse throws on a body that is not well-formed XML.
@@ -103,6 +107,9 @@ namespace RestSample
         // Yahoo. The result from the call wil return XML that represents the address's geo location.
         private void buttonXML_Click(object sender, RoutedEventArgs e)
         {
+            // The shared WebClient takes one request at a time: a tap while one is pending is ignored.
+            if (m_WebClient.IsBusy)
+                return;
             // build the url. We are asking for XML format by not specifying anything
             m_bUsingJsonFormat = false;
             // With no flags parameter the service answers in XML.
@@ -119,6 +126,9 @@ namespace RestSample
         // Yahoo. The result from the call wil return JSON to represent the address's geo location.
         private void buttonJson_Click(object sender, RoutedEventArgs e)
         {
+            // The shared WebClient takes one request at a time: a tap while one is pending is ignored.
+            if (m_WebClient.IsBusy)
+                return;
             // build the url. We add the &flags=J string to indicate we want JSON format 
             m_bUsingJsonFormat = true;
             // flags=J asks the service for JSON instead of XML.
