@@ -19,9 +19,7 @@ namespace Services_Demo
 
 			// Create and initialize the PhotoChooserTask and the Completed event delegate.
 			photoChooserTask = new PhotoChooserTask();
-			// The handler name comes from the camera page, but it handles the photo chooser's
-			// result.
-			photoChooserTask.Completed += new EventHandler<PhotoResult>(cameraCaptureTask_Completed);
+			photoChooserTask.Completed += new EventHandler<PhotoResult>(photoChooserTask_Completed);
 		}
 
 		// This method is called when the Choose button is clicked.
@@ -40,7 +38,7 @@ namespace Services_Demo
 		}
 
 		// This method is called when the PhotoChooserTask completes.
-		private void cameraCaptureTask_Completed(object sender, PhotoResult e)
+		private void photoChooserTask_Completed(object sender, PhotoResult e)
 		{
 			// Check the TaskResult property and display the chosen image.
 			if (e.TaskResult == TaskResult.OK)
